@@ -5,6 +5,7 @@ using System.Linq;
 using MilaLia.Core.Extensions;
 using MilaLia.Core;
 using MilaLia.Core.Shared;
+using ServiceStack;
 using ServiceStack.Text;
 using MilaLia.Core.Extensions.Data;
 

@@ -5,6 +5,7 @@ using MilaLia.Core.Extensions;
 using System.Data;
 using MilaLia.Core;
 using MilaLia.Core.Shared;
+using ServiceStack;
 using ServiceStack.Text;
 using System.Reflection;
 using MilaLia.Core.Extensions.Data;

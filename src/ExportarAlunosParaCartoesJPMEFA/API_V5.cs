@@ -9,7 +9,7 @@ namespace MilaLia.Auxilio.ExportarAlunosParaCartoesJPMEFA
         /// <summary>
         /// Each student record is written as one CSV row in the card system's version 5 format.
         /// </summary>
-        protected override string DadosAlunosToCSV(DadosAluno d)
+        protected override string DadosAlunosToCSV(ExportarAlunosParaCartoesJPM.DadosAluno d)
         {
             return d.toJPM_V5_CSV();
         }
