@@ -60,5 +60,7 @@ namespace MilaLia.Auxilio.Tests
         }
 
         protected object Scalar(string database, string sql) => Query(database, sql).Rows[0][0];
+
+        protected T[] Column<T>(string database, string sql) => Query(database, sql).Rows.Cast<DataRow>().Select(r => (T)r[0]).ToArray();
     }
 }
