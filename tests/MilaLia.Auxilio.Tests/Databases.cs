@@ -61,6 +61,15 @@ namespace MilaLia.Auxilio.Tests
 
         protected object Scalar(string database, string sql) => Query(database, sql).Rows[0][0];
 
+        /// <summary>
+        /// The lines of an exported file, read from its start.
+        /// </summary>
+        protected static string[] Lines(Stream file)
+        {
+            file.Position = 0;
+            return new StreamReader(file).ReadToEnd().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+        }
+
         protected T[] Column<T>(string database, string sql) => Query(database, sql).Rows.Cast<DataRow>().Select(r => (T)r[0]).ToArray();
     }
 }
