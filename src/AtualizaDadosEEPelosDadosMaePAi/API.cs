@@ -41,7 +41,7 @@ namespace MilaLia.Auxilio.AtualizaDadosEEPelosDadosMaePAi
 		Case tipo
 	    when 1 then {0}.dbo.I_IdentAluno.ID_Naturalidade_Pai
 		when 2 then  {0}.dbo.I_IdentAluno.ID_Naturalidade_Mae
-		else {0}.dbo.I_IdentAluno.ID_Nacionalidade end ID_Naturalidade,
+		else {0}.dbo.I_IdentAluno.ID_Naturalidade end ID_Naturalidade,
 
 		Case tipo
 	    when 1 then {0}.dbo.I_IdentAluno.Codigo_Prof_Pai

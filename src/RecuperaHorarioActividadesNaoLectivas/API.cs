@@ -34,10 +34,9 @@ namespace MilaLia.Auxilio.RecuperaHorarioActividadesNaoLectivas
         }
 
         public void GravarRecuperacao(DataTable dt) {
-            // Holds teachers already confirmed as class director, so the database is queried only
-            // once per teacher. Later rows for that teacher skip the check whatever their class
-            // is.
-            var classDirectores = new List<int>(); 
+            // Holds the classes and teachers already confirmed as class director, so the database
+            // is queried only once per pair.
+            var classDirectores = new List<(int, int)>(); 
 
             foreach (DataRow r in dt.Rows)
             {
@@ -49,12 +48,12 @@ namespace MilaLia.Auxilio.RecuperaHorarioActividadesNaoLectivas
                 var pkActividadeNaoLectiva = r.Try("FK_ActividadeNaoLectiva", 0);
 
                 // Significa que é uma resposabilidade de director de turma
-                if (pkActividadeNaoLectiva == 11 && !classDirectores.Contains(pkProfessor)) 
+                if (pkActividadeNaoLectiva == 11 && !classDirectores.Contains((pkTurma, pkProfessor))) 
                 {
                     if (!VerificaSeEDirectorTurma(pkTurma, pkProfessor))
                         continue;
                     else
-                        classDirectores.Add(pkProfessor);
+                        classDirectores.Add((pkTurma, pkProfessor));
                 }
 
                 // Inserts only when no row on that day has the same times, class, teacher and
