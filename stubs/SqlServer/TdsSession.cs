@@ -40,7 +40,7 @@ namespace SqlServerStandIn
                     {
                         case PreLogin: Send(PreLoginReply()); break;
                         case Login7: Send(LoginReply(message)); break;
-                        case SqlBatch: Send(Execute(Ucs2(message, AllHeadersLength(message), message.Length - AllHeadersLength(message)), new List<MySqlParameter>(), false)); break;
+                        case SqlBatch: Send(Execute(BatchText(message), new List<MySqlParameter>(), false)); break;
                         case Rpc: Send(ExecuteRpc(message)); break;
                         default: Send(new Tokens().Error($"The stand-in does not serve TDS message type 0x{type:X2}.").Done(0x02, 0, Tokens.DoneToken)); break;
                     }
@@ -216,15 +216,17 @@ namespace SqlServerStandIn
             }
             catch (Exception ex) when (ex is MySqlException || ex is NotSupportedException)
             {
-                tokens = new Tokens().Error(ex.Message, ex is MySqlException my ? my.Number : 50000);
-                if (!rpc)
-                    return tokens.Done(0x02, 0, done);
-                tokens.Done(0x03, 0, done);
+                tokens = new Tokens().Error(ex.Message, ex is MySqlException my ? my.Number : 50000).Done((ushort)(rpc ? 0x03 : 0x02), 0, done);
             }
             return rpc ? tokens.ReturnStatus().Done(0, 0, Tokens.DoneProcToken) : tokens;
         }
 
         static int AllHeadersLength(byte[] message) => BinaryPrimitives.ReadInt32LittleEndian(message);
+
+        /// <summary>
+        /// A SQL batch: ALL_HEADERS, then the text in UCS-2.
+        /// </summary>
+        static string BatchText(byte[] message) => Ucs2(message, AllHeadersLength(message), message.Length - AllHeadersLength(message));
 
         static string Ucs2(byte[] data, int offset, int length) => Encoding.Unicode.GetString(data, offset, length);
     }
