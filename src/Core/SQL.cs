@@ -12,6 +12,11 @@ namespace MilaLia.Core
     /// </summary>
     public static class SQL
     {
+        /// <summary>
+        /// Seconds a command may run, unless the caller gives a timeout.
+        /// </summary>
+        const int DefaultTimeout = 30;
+
         static readonly Dictionary<BdItem, string> connectionStrings = new Dictionary<BdItem, string>();
 
         /// <summary>
@@ -39,7 +44,7 @@ namespace MilaLia.Core
         public static DataTable Q(BdItem bd, string sql, params SqlParameter[] parameters)
         {
             using (var cnn = new SqlConnection(connectionStrings[bd]))
-            using (var cmd = Command(cnn, sql, 30, parameters))
+            using (var cmd = Command(cnn, sql, DefaultTimeout, parameters))
             using (var adapter = new SqlDataAdapter(cmd))
             {
                 var dt = new DataTable();
@@ -50,12 +55,12 @@ namespace MilaLia.Core
 
         public static void X(BdItem bd, string sql, params SqlParameter[] parameters)
         {
-            X(bd, sql, 30, parameters);
+            X(bd, sql, DefaultTimeout, parameters);
         }
 
         public static void X(BdItem bd, string sql, SqlParameter parameter, SqlParameter[] parameters)
         {
-            X(bd, sql, 30, parameters.Prepend(parameter));
+            X(bd, sql, DefaultTimeout, parameters.Prepend(parameter));
         }
 
         public static void X(BdItem bd, string sql, int timeout, IEnumerable<SqlParameter> parameters)
