@@ -104,7 +104,7 @@ namespace SqlServerStandIn
         readonly string dir = Path.Combine(Path.GetTempPath(), "sqlserver-standin-" + Guid.NewGuid().ToString("N").Substring(0, 12));
         readonly Process server;
 
-        public string ConnectionString => $"Server={dir}/sock;Protocol=Unix;User ID=root;Pooling=false";
+        public string ConnectionString => $"Server={dir}/sock;Protocol=Unix;User ID=root;Pooling=false;NoBackslashEscapes=true";
 
         public MariaDb()
         {
@@ -118,7 +118,11 @@ namespace SqlServerStandIn
             {
                 try
                 {
-                    Open().Dispose();
+                    // SQL Server keeps backslashes in string literals: MariaDB does too with
+                    // NO_BACKSLASH_ESCAPES added to its default modes.
+                    using (var cnn = Open())
+                    using (var cmd = new MySqlCommand("set global sql_mode = concat(@@global.sql_mode, ',NO_BACKSLASH_ESCAPES')", cnn))
+                        cmd.ExecuteNonQuery();
                     return;
                 }
                 catch (MySqlException) when (started.Elapsed < TimeSpan.FromSeconds(30) && !server.HasExited)
