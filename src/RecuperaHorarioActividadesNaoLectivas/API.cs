@@ -66,6 +66,7 @@ namespace MilaLia.Auxilio.RecuperaHorarioActividadesNaoLectivas
 
             // Purga
             ScheduleCache.Values.TryDispose();
+            ScheduleCache.Clear();
         }
 
         private bool VerificaSeEDirectorTurma(int pkTurma, int pkProfessor) {

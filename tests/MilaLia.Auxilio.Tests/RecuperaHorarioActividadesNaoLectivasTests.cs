@@ -23,13 +23,17 @@ namespace MilaLia.Auxilio.Tests
             dt.Rows.Add(903, new DateTime(2020, 10, 6), "09:00", "10:00", 2, 50, 4, "O'Neil");
             dt.Rows.Add(904, new DateTime(2020, 10, 6), "11:00", "12:00", 2, 60, 11, null);
 
-            new API(Ident, Regular).GravarRecuperacao(dt);
+            var api = new API(Ident, Regular);
+            api.GravarRecuperacao(dt);
 
             var rows = Query("Ident", "select PK_Horario, Dia, HoraInicio, FK_Turma, FK_Professor, FK_ActividadeNaoLectiva, CreatedBy from H_Horario order by PK_Horario").Rows;
             Assert.Equal(4, rows.Count);
             Assert.Equal(new object[] { 2, new DateTime(2020, 10, 5), "10:00", 1, 50, 11, "backup" }, rows[1].ItemArray);
             Assert.Equal(new object[] { 3, new DateTime(2020, 10, 6), "09:00", 2, 50, 4, "O'Neil" }, rows[2].ItemArray);
             Assert.Equal(new object[] { 4, new DateTime(2020, 10, 6), "11:00", 2, 60, 11, DBNull.Value }, rows[3].ItemArray);
+
+            api.GravarRecuperacao(dt);  // same object: nothing more to insert
+            Assert.Equal(4L, Scalar("Ident", "select count(*) from H_Horario"));
         }
     }
 }
