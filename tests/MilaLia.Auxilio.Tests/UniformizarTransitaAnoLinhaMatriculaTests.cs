@@ -20,7 +20,7 @@ namespace MilaLia.Auxilio.Tests
             api.GravarCorreccao(2020);
 
             Assert.Equal(new object[] { true, true, true, false, false, DBNull.Value },
-                         Query("Regular", "select TransitaAno from M_LinhaMatricula order by PK_LinhaMatricula").Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+                         Column<object>("Regular", "select TransitaAno from M_LinhaMatricula order by PK_LinhaMatricula"));
         }
     }
 }
