@@ -32,9 +32,9 @@ namespace MilaLia.Auxilio.CorrigirDisciplinas
 
         public List<DTO> ListarDisciplinas()
         {
-            // The result is cached for the lifetime of this instance. Only
-            // MoverDisciplinaNaoOficial clears the cache, so inserts made through
-            // CriarDisciplinaOficial do not show up until it is cleared.
+            // The result is cached for the lifetime of this instance. MoverDisciplinaNaoOficial
+            // and CriarDisciplinaOficial clear the cache, so their changes show up in the next
+            // listing.
             if (DisciplinasDaBDs != null)
                 return DisciplinasDaBDs;
 
@@ -167,6 +167,7 @@ namespace MilaLia.Auxilio.CorrigirDisciplinas
         public void CriarDisciplinaOficial(DTO disciplina)
         {
             UpsertDisciplina(disciplina);
+            DisciplinasDaBDs = null;
         }
 
         public bool DisciplinaOficialASerCriada(DTODiff disciplinas)

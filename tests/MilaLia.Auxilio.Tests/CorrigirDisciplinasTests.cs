@@ -46,6 +46,7 @@ namespace MilaLia.Auxilio.Tests
             Assert.All(missing, d => Assert.True(api.DisciplinaOficialASerCriada(d)));
             api.CriarDisciplinaOficial(missing.Single(d => d.Oficial.PK_Disciplina == 4).Oficial);
             Assert.Equal(new object[] { "Língua Portuguesa", "LPort", "L.POR" }, Query("Regular", "select NomeExtenso, NomeReduzido, Sigla from C_Disciplina where PK_Disciplina = 4").Rows[0].ItemArray);
+            Assert.Equal(missing.Count - 1, api.ListarDiferencasDasOficiais().Count);  // the created subject is no longer missing
         }
 
         [Fact]
