@@ -200,9 +200,9 @@ namespace MilaLia.Auxilio.RecuperaTurmasDoCargoDireccaoDeTurma
                     var cnt = dt.Select("FK_Prof = {0}".FormatWith(p)).Length;
 
                     // Keeps a class only when its teacher directs no other class, because with two
-                    // or more classes the right one cannot be chosen. If exactly one class lacks a
-                    // director, it maps to professor 0.
-                    if (cnt <= 1) data[c] = p;
+                    // or more classes the right one cannot be chosen. A class with no director is
+                    // never kept, since professor 0 would match every slot with no teacher.
+                    if (cnt <= 1 && p > 0) data[c] = p;
                 }
             }
 
