@@ -20,7 +20,7 @@ namespace MilaLia.Auxilio.RecuperaHorarioActividadesNaoLectivas
     {
         /// <summary>
         /// Holds one day's non-teaching rows, loaded once per date. Rows inserted during the same
-        /// run are not added to it.
+        /// run are added to it, so an identical later row is not inserted again.
         /// </summary>
         Dictionary<DateTime, DataTable> ScheduleCache = new Dictionary<DateTime, DataTable>();
 
@@ -61,6 +61,7 @@ namespace MilaLia.Auxilio.RecuperaHorarioActividadesNaoLectivas
                 if (!VerificaSeCelulaJaExiste(dia, horaInicio, horaTermo, pkTurma, pkProfessor, pkActividadeNaoLectiva)) 
                 {
                     GravarRegistoNoHorario(r);
+                    ScheduleCache[dia].ImportRow(r);
                 }
             }
 
