@@ -21,6 +21,8 @@ namespace MilaLia.Auxilio
             public int PK_Aluno { get; set; }
 
             public int PK_Turma { get; set; }
+
+            public int PK_Situacao { get; set; }
         }
 
         public class Matricula
@@ -76,13 +78,12 @@ namespace MilaLia.Auxilio
         {
             List<Matricula> lst = new List<Matricula>();
 
-            // A pair repeated under several statuses is returned more than once, so its rows may
-            // be listed again.
+            // Each status of a pair is listed on its own, with only the rows of that status.
             foreach (Duplicacao item in ListarDadosQueRepetem())
             {
                 Aluno aluno = ListarAluno(item.PK_Aluno);
 
-                using (DataTable dt = SQL.Q(BdItem.Regular, "select * from m_matricula join m_turma on fk_turma=pk_turma where fk_aluno={0} and fk_turma={1}".FormatWith(item.PK_Aluno, item.PK_Turma)))
+                using (DataTable dt = SQL.Q(BdItem.Regular, "select * from m_matricula join m_turma on fk_turma=pk_turma where fk_aluno={0} and fk_turma={1} and fk_situacaodamatricula={2}".FormatWith(item.PK_Aluno, item.PK_Turma, item.PK_Situacao)))
                     foreach (DataRow r in dt.Rows)
                         lst.Add(new Matricula()
                         {
@@ -110,13 +111,14 @@ namespace MilaLia.Auxilio
 
             // Status 0 or null and status 7 are excluded; grouping also by status means two rows
             // with different statuses are not duplicates.
-            using (DataTable dt = SQL.Q(BdItem.Regular, "select fk_aluno, fk_turma from m_matricula where isnull(fk_aluno, 0) > 0 and isnull(fk_turma, 0) > 0 and isnull(fk_situacaodamatricula, 0) not in (0, 7) " 
+            using (DataTable dt = SQL.Q(BdItem.Regular, "select fk_aluno, fk_turma, fk_situacaodamatricula from m_matricula where isnull(fk_aluno, 0) > 0 and isnull(fk_turma, 0) > 0 and isnull(fk_situacaodamatricula, 0) not in (0, 7) " 
                                                       + "group by fk_aluno, fk_turma, fk_situacaodamatricula having count(*) > 1"))
                 foreach (DataRow r in dt.Rows)
                     lst.Add(new Duplicacao()
                     {
                         PK_Aluno = r.Try("fk_aluno", 0),
-                        PK_Turma = r.Try("fk_turma", 0)
+                        PK_Turma = r.Try("fk_turma", 0),
+                        PK_Situacao = r.Try("fk_situacaodamatricula", 0)
                     });
 
             return lst;
