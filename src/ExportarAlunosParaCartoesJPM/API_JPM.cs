@@ -63,7 +63,7 @@ where AnoLectivo = {anoLectivo} ORDER BY DataMatricula DESC").Rows;
                 // Only the first row per process number is kept. Because the query is ordered by
                 // DataMatricula descending, that is the student's most recent enrolment.
                 // Duplicates are removed within this list only, not across the three sources.
-                if (!ret.Exists(x => x.Processo == processo))
+                if (!ret.Exists(x => x.Processo == processo.TrimEnd(9)))
                 {
                     var aluno = li.Try("NOME");
                     // Style 111 yields yyyy/mm/dd, so this gives yyyy-mm-dd. A missing birth date
@@ -146,7 +146,7 @@ where AnoLectivo = {anoLectivo} ORDER BY DataMatricula DESC").Rows;
             foreach (DataRow li in dt)
             {
                 var processo = li.Try("NumeroProcesso");
-                if (!ret.Exists(x => x.Processo == processo))
+                if (!ret.Exists(x => x.Processo == processo.TrimEnd(9)))
                 {
                     var aluno = li.Try("NOME");
                     var dataNasc = li.Try("DataNascimento").Replace("/", "-");
@@ -210,7 +210,7 @@ where AnoLectivo = {anoLectivo} ORDER BY DataMatricula DESC").Rows;
             foreach (DataRow li in dt)
             {
                 var processo = li.Try("NumeroProcesso");
-                if (!ret.Exists(x => x.Processo == processo))
+                if (!ret.Exists(x => x.Processo == processo.TrimEnd(9)))
                 {
                     var aluno = li.Try("NOME");
                     var dataNasc = li.Try("DataNascimento").Replace("/", "-");

@@ -60,7 +60,7 @@ where T.Pk_Turma = {1}
                     var processo = dr.Try("NumeroProcesso");
                     // A student can come back more than once because of the joins, so rows are
                     // de-duplicated by process number before the entry is built.
-                    if (!retorno.Exists(x => x.Processo == processo))
+                    if (!retorno.Exists(x => x.Processo == processo.TrimEnd(9)))
                     {
                         var aluno = dr.Try("NOME");
                         var datanasc = dr.Try("DataNascimento").Replace("/", "-");
