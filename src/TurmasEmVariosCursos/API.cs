@@ -270,7 +270,7 @@ namespace MilaLia.Auxilio.TurmasEmVariosCursos
 				if (dt.Rows.Count == 0)
 					return Tuple.Create("", default(DateTime?));
 				else
-					return Tuple.Create(dt.Rows[0].Try("abreviatura"), (DateTime?)dt.Rows[0].Try("datasituacao", default(DateTime)));
+					return Tuple.Create(dt.Rows[0].Try("abreviatura"), dt.Rows[0].Try("datasituacao", default(DateTime?)));
 			}
 		}
 
