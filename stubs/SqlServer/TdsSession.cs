@@ -85,17 +85,7 @@ namespace SqlServerStandIn
             return true;
         }
 
-        bool ReadExactly(byte[] buffer)
-        {
-            for (var read = 0; read < buffer.Length;)
-            {
-                var n = net.Read(buffer, read, buffer.Length - read);
-                if (n == 0)
-                    return false;
-                read += n;
-            }
-            return true;
-        }
+        bool ReadExactly(byte[] buffer) => net.ReadAtLeast(buffer, buffer.Length, throwOnEndOfStream: false) == buffer.Length;
 
         void Send(Tokens tokens)
         {
