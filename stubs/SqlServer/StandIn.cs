@@ -108,10 +108,13 @@ namespace SqlServerStandIn
 
         public MariaDb()
         {
+            // The tools are found before the folder is made, so a missing server leaves no folder.
+            var installDb = Tool("mariadb-install-db", "/usr/bin");
+            var mariadbd = Tool("mariadbd", "/usr/sbin");
             Directory.CreateDirectory(dir);
             var options = $"--no-defaults --user=root --datadir={dir} --lower-case-table-names=1";
-            Run(Tool("mariadb-install-db", "/usr/bin"), options + " --skip-test-db");
-            server = Process.Start(new ProcessStartInfo(Tool("mariadbd", "/usr/sbin"),
+            Run(installDb, options + " --skip-test-db");
+            server = Process.Start(new ProcessStartInfo(mariadbd,
                 options + $" --socket={dir}/sock --skip-networking --skip-grant-tables --log-error={dir}/error.log"));
 
             for (var started = Stopwatch.StartNew(); ; Thread.Sleep(100))
