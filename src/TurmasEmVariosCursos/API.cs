@@ -38,8 +38,8 @@ namespace MilaLia.Auxilio.TurmasEmVariosCursos
 
 			foreach (var turma in ListarTurmasComVariosCursos(anoLectivo))
 			{
-				var od = ListarOfertaCurricularDaTurma(turma.Key);
-				foreach (var disciplina in od)
+				var ofertas = ListarOfertaCurricularDaTurma(turma.Key);
+				foreach (var disciplina in ofertas)
 				{
 					// Students are fetched again for each offer, so each report line gets its own
 					// Aluno object carrying that offer's status.
@@ -178,13 +178,13 @@ namespace MilaLia.Auxilio.TurmasEmVariosCursos
 
 			// The option group table is read from the MISI database, named in the query by
 			// database name.
-			var bdIdent = SQL.GetBdName(Core.Shared.BdItem.MISI);
+			var bdMISI = SQL.GetBdName(Core.Shared.BdItem.MISI);
 			using (var dt = SQL.Q(Core.Shared.BdItem.Regular,
 				("select distinct pk_disciplina, nomeextenso, cargahorariasemanal, numero, abreviatura, pk_ofertaturno, fk_grupoopcaodisciplinar " +
 				"from c_disciplina join c_matrizcurricular on pk_disciplina=fk_disciplina " +
 					"join m_ofertacurricular on pk_matrizcurricular=fk_matrizcurricular join m_ofertaturno on pk_ofertacurricular=fk_ofertacurricular " +
 					"left join {0}.dbo.grupoopcaodisciplinar on fk_grupoopcaodisciplinar=pk_grupoopcaodisciplinar " +
-				"where fk_turma ={1}").FormatWith(bdIdent, pkTurma)))
+				"where fk_turma ={1}").FormatWith(bdMISI, pkTurma)))
 			{
 				foreach (DataRow d in dt.Rows)
 				{
@@ -196,10 +196,10 @@ namespace MilaLia.Auxilio.TurmasEmVariosCursos
 						nomeD += " (" + d.Try("abreviatura") + ")";
 					}
 
-					var ds = ListarProfessoresDaDisciplina(d.Try("pk_ofertaturno", 0));
+					var professores = ListarProfessoresDaDisciplina(d.Try("pk_ofertaturno", 0));
 					// An offer with no teacher still gets one entry with teacher 0; an offer with
 					// several teachers gets one entry per teacher.
-					if (ds.Count() == 0)
+					if (professores.Count() == 0)
 					{
 						result.Add(new Disciplina()
 						{
@@ -214,7 +214,7 @@ namespace MilaLia.Auxilio.TurmasEmVariosCursos
 					}
 					else
 					{
-						foreach (var p in ds)
+						foreach (var p in professores)
 						{
 							result.Add(new Disciplina()
 							{
@@ -261,10 +261,10 @@ namespace MilaLia.Auxilio.TurmasEmVariosCursos
 
 		private Tuple<string, DateTime?> ListarSituacaoDaDisciplina(int pkMatricula, int pkOfertaTurno)
 		{
-			var bdReg = SQL.GetBdName(Core.Shared.BdItem.MISI);
+			var bdMISI = SQL.GetBdName(Core.Shared.BdItem.MISI);
 			using (var dt = SQL.Q(Core.Shared.BdItem.Regular,
 				("select abreviatura, datasituacao from m_linhamatricula join {0}.dbo.situacaomatricula on fk_situacaomatricula=pk_situacaomatricula " +
-				"where fk_matricula={1} and fk_ofertaturno={2}").FormatWith(bdReg, pkMatricula, pkOfertaTurno)))
+				"where fk_matricula={1} and fk_ofertaturno={2}").FormatWith(bdMISI, pkMatricula, pkOfertaTurno)))
 			{
 				// A student with no line for the offer gets an empty status and a null date.
 				if (dt.Rows.Count == 0)
