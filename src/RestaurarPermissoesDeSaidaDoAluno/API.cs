@@ -84,20 +84,20 @@ namespace MilaLia.Auxilio.RestaurarPermissoesDeSaidaDoAluno
 		/// </summary>
 		public void GravarAutorizacoesCopiandoAsDoAnoPassado(int anolectivo)
 		{
-			var aut = ListarAutorizacoesDe(anolectivo - 1);
-			var ready = ListarAutorizacoesDe(anolectivo);
-			foreach (var v in ready)
+			var doAnoPassado = ListarAutorizacoesDe(anolectivo - 1);
+			var desteAno = ListarAutorizacoesDe(anolectivo);
+			foreach (var v in desteAno)
 			{
 				// When a student has several previous-year enrolments, the first one found is
 				// used; students with none keep their current permissions.
-				var av = aut.Find(x => x.PK_Aluno == v.PK_Aluno);
+				var av = doAnoPassado.Find(x => x.PK_Aluno == v.PK_Aluno);
 				if (av != null)
 				{
 					string cmd = ("update m_matricula set autorizasairlivre = {0}, autorizasairalmoco = {1}, autorizasairtempo = {2}, autorizasairacompanhado = {3}, " +
 						"autorizasairfuros = {4}, autorizasairintervalos = {5}, modifiedby = '{6}', modifiedon = getdate()")
-						.FormatWith(EscateBoolToSQL(av.AutorizaSairLivre), EscateBoolToSQL(av.AutorizaSairAlmoco),
-						EscateBoolToSQL(av.AutorizaSairTempo), EscateBoolToSQL(av.AutorizaSairAcompanhado),
-						EscateBoolToSQL(av.AutorizaSairFuros), EscateBoolToSQL(av.AutorizaSairIntervalos), (_user ?? "").Replace("'", "''"));
+						.FormatWith(EscapeBoolToSQL(av.AutorizaSairLivre), EscapeBoolToSQL(av.AutorizaSairAlmoco),
+						EscapeBoolToSQL(av.AutorizaSairTempo), EscapeBoolToSQL(av.AutorizaSairAcompanhado),
+						EscapeBoolToSQL(av.AutorizaSairFuros), EscapeBoolToSQL(av.AutorizaSairIntervalos), (_user ?? "").Replace("'", "''"));
 
 					// Only the SaidaParaAlmoco key is copied into this year's Extra, and any other
 					// keys already there are kept.
@@ -123,7 +123,7 @@ namespace MilaLia.Auxilio.RestaurarPermissoesDeSaidaDoAluno
 			}
 		}
 
-		private int EscateBoolToSQL(bool value)
+		private int EscapeBoolToSQL(bool value)
 		{
 			if (value) return 1;
 			else return 0;
