@@ -17,7 +17,7 @@ namespace MilaLia.Auxilio.CorrigirDisciplinas
         /// Ids from this value upward are used for subjects moved off official ids. Lower ids are
         /// compared against the official list.
         /// </summary>
-        const int MIN_ID_OFICIAL = 20000;
+        const int MIN_ID_NAO_OFICIAL = 20000;
 
         public API(string cnnRegular, string cnnIdent)
         {
@@ -50,17 +50,14 @@ namespace MilaLia.Auxilio.CorrigirDisciplinas
 
         public List<DTODiff> ListarDiferencasDasOficiais()
         {
-            List<DTODiff> resultado;
-
             // The two checks are not merged. While any local subject still sits on an official id,
             // only those conflicts are returned, and the missing official subjects are listed only
             // once no conflict is left.
-            resultado = ListarDisciplinasNaoOficiaisQueOcupamPosicoesDasOficiais();
+            List<DTODiff> resultado = ListarDisciplinasNaoOficiaisQueOcupamPosicoesDasOficiais();
             if (resultado.Count > 0)
                 return resultado;
 
-            resultado = ListarDisciplinasOficiaisEmFalta();
-            return resultado;
+            return ListarDisciplinasOficiaisEmFalta();
         }
 
         public string MoverDisciplinaNaoOficial(DTO disciplina)
@@ -182,13 +179,13 @@ namespace MilaLia.Auxilio.CorrigirDisciplinas
         {
             using (DataTable dt = SQL.Q(BdItem.Regular, "select max(pk_disciplina) pk from c_disciplina", SQL.EmptyParam))
             {
-                // When the table is empty, max() gives no value and the default MIN_ID_OFICIAL is
-                // used. Any maximum below MIN_ID_OFICIAL also yields MIN_ID_OFICIAL, so a moved
-                // subject never lands below that bound. For example, a maximum of 20500 gives
-                // 20501, and a maximum of 150 gives 20000.
-                int pk = dt.FirstCell(MIN_ID_OFICIAL);
-                if (pk < MIN_ID_OFICIAL)
-                    return MIN_ID_OFICIAL;
+                // When the table is empty, max() gives no value and the default
+                // MIN_ID_NAO_OFICIAL is used. Any maximum below MIN_ID_NAO_OFICIAL also yields
+                // MIN_ID_NAO_OFICIAL, so a moved subject never lands below that bound. For
+                // example, a maximum of 20500 gives 20501, and a maximum of 150 gives 20000.
+                int pk = dt.FirstCell(MIN_ID_NAO_OFICIAL);
+                if (pk < MIN_ID_NAO_OFICIAL)
+                    return MIN_ID_NAO_OFICIAL;
 
                 return pk + 1;
             }
@@ -250,10 +247,10 @@ namespace MilaLia.Auxilio.CorrigirDisciplinas
         {
             List<DTODiff> resultado = new List<DTODiff>();
             List<DTO> oficiais = ListarDisciplinasOficiais();
-            // Only ids below MIN_ID_OFICIAL are compared with the official list. A local subject
-            // counts as occupying an official slot when its full name differs from the official
-            // one with the same id, or when no official subject has that id at all.
-            foreach (DTO actual in ListarDisciplinas().Where(x => x.PK_Disciplina < MIN_ID_OFICIAL).OrderBy(x => x.NomeExtenso))
+            // Only ids below MIN_ID_NAO_OFICIAL are compared with the official list. A local
+            // subject counts as occupying an official slot when its full name differs from the
+            // official one with the same id, or when no official subject has that id at all.
+            foreach (DTO actual in ListarDisciplinas().Where(x => x.PK_Disciplina < MIN_ID_NAO_OFICIAL).OrderBy(x => x.NomeExtenso))
             {
                 //-- Buscar a disciplina correspondente já na definida como oficial
                 DTO deOficial = oficiais.FirstOrDefault(x => x.PK_Disciplina == actual.PK_Disciplina);
