@@ -116,10 +116,9 @@ where AnoLectivo = {anoLectivo} ORDER BY DataMatricula DESC").Rows;
             List<DadosAluno> ret = new List<DadosAluno>();
 
             var escolaridade_ident = ListarAnoEscolar();
-            string entidade = "";
             // The adult-education database gives one school name, used for every student in this
             // list.
-            entidade = SQL.Q(BdItem.gesfao_escola_recorrente, $@"select TOP 1 EM.Nome
+            string entidade = SQL.Q(BdItem.gesfao_escola_recorrente, $@"select TOP 1 EM.Nome
 from D_Escola E
 inner join D_EscolasMISI EM on EM.PK_EscolaMISI = E.FK_EscolaMISI").FirstCell("");
 
@@ -322,13 +321,13 @@ where AnoLectivo = {anoLectivo} ORDER BY DataMatricula DESC").Rows;
         /// </summary>
         private string ListaEscalao(string escalao)
         {
-            var fase2 = escalao.ToUpper().Trim();
+            var normalizado = escalao.ToUpper().Trim();
 
-            if (fase2.IsIn("A", "1"))
+            if (normalizado.IsIn("A", "1"))
                 return "A";
-            else if (fase2.IsIn("B", "2"))
+            else if (normalizado.IsIn("B", "2"))
                 return "B";
-            else if (fase2.IsIn("C", "3"))
+            else if (normalizado.IsIn("C", "3"))
                 return "C";
             else
                 return "";
