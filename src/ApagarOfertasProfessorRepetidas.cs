@@ -136,12 +136,12 @@ namespace MilaLia.Auxilio
 
                     GravaAlcanceDaOferta(maximo.PK_OfertaProfessor, maximo.Inicio, maximo.Fim);
 
-                    foreach (OfertaDetalhada bd in ofertas.Where(x => x.PK_OfertaProfessor != maximo.PK_OfertaProfessor))
+                    foreach (OfertaDetalhada repetida in ofertas.Where(x => x.PK_OfertaProfessor != maximo.PK_OfertaProfessor))
                     {
-                        GravaAlteracaoDePKsNasTabelasNecessarias(bd.PK_OfertaProfessor, maximo.PK_OfertaProfessor);
-                        ApagaRegisto(bd.PK_OfertaProfessor);
+                        GravaAlteracaoDePKsNasTabelasNecessarias(repetida.PK_OfertaProfessor, maximo.PK_OfertaProfessor);
+                        ApagaRegisto(repetida.PK_OfertaProfessor);
 
-                        completos.Add(bd.PK_OfertaProfessor);
+                        completos.Add(repetida.PK_OfertaProfessor);
                     }
 
                     completos.Add(maximo.PK_OfertaProfessor);
