@@ -30,12 +30,12 @@ namespace MilaLia.Auxilio.DistribuiEncarregadosDeEducacaoPelasMatriculasComMesmo
         /// </summary>
         public void GravarNovosIDs()
         {
-            var l = new List<int>();
+            var encEdcVistos = new List<int>();
             foreach (var kv in ListarIDsMatriculasComIDsEncEdcIguais())
             {
-                if (!l.Contains(kv.Value))
+                if (!encEdcVistos.Contains(kv.Value))
                 {
-                    l.Add(kv.Value);
+                    encEdcVistos.Add(kv.Value);
                 }
                 else
                 {
