@@ -71,14 +71,10 @@ namespace MilaLia.Auxilio.RecuperaHorarioActividadesNaoLectivas
         }
 
         private bool VerificaSeEDirectorTurma(int pkTurma, int pkProfessor) {
-            var existeRegistoNaTurma = false;
-
             using (var dt = SQL.Q(BdItem.Regular, "select pk_turma from m_turma where pk_turma={0} and fk_professordirectorturma={1}".FormatWith(pkTurma, pkProfessor)))
             {
-                existeRegistoNaTurma = dt.Rows.Count > 0;
+                return dt.Rows.Count > 0;
             }
-
-            return existeRegistoNaTurma;
         }
 
         private bool VerificaSeCelulaJaExiste(DateTime dia, string horaInicio, string horaTermo, int pkTurma, int pkProfessor, int pkActividadeNaoLectiva) {
@@ -107,7 +103,7 @@ namespace MilaLia.Auxilio.RecuperaHorarioActividadesNaoLectivas
 
         void GravarRegistoNoHorario(DataRow r) {
             // Grava na horário.
-            var rq = new List<SqlParameter>();
+            var parametros = new List<SqlParameter>();
             var cols = r.Table.ColumnNames();
 
             // Columns whose names start with "PK" are left out so the key is not copied from the
@@ -117,10 +113,10 @@ namespace MilaLia.Auxilio.RecuperaHorarioActividadesNaoLectivas
             foreach (var c in cols) {
                 // Each remaining column becomes a parameter of the same name, so the input column
                 // names must exist in h_horario.
-                rq.Add(new SqlParameter("@" + c, r[c]));
+                parametros.Add(new SqlParameter("@" + c, r[c]));
             }
 
-            SQL.X(BdItem.Ident, "insert into h_horario ({0}) values ({1})".FormatWith(string.Join(", ", cols), string.Join(", ", cols.Select(c => "@" + c))), SQL.EmptyParam, rq.ToArray());
+            SQL.X(BdItem.Ident, "insert into h_horario ({0}) values ({1})".FormatWith(string.Join(", ", cols), string.Join(", ", cols.Select(c => "@" + c))), SQL.EmptyParam, parametros.ToArray());
         }
     }
 }
