@@ -29,7 +29,7 @@ namespace MilaLia.Auxilio
 		{
 			foreach (DataRow d in dt.Rows)
 			{
-				string comand = "insert into h_horario ({0}) values ({1})";
+				string comando = "insert into h_horario ({0}) values ({1})";
 				var colunas = new List<string>();
 				var valores = new List<string>();
 				foreach (DataColumn c in dt.Columns)
@@ -65,7 +65,7 @@ namespace MilaLia.Auxilio
 					// replayed without inserting its rows twice.
 					if (!VerificaSeExisteEvento(ConstroiFiltro(colunas, valores)))
 					{
-						SQL.X(Core.Shared.BdItem.Ident, comand.FormatWith(string.Join(", ", colunas), string.Join(", ", valores)));
+						SQL.X(Core.Shared.BdItem.Ident, comando.FormatWith(string.Join(", ", colunas), string.Join(", ", valores)));
 					}
 				}
 			}
@@ -84,17 +84,17 @@ namespace MilaLia.Auxilio
 				return "";
 
 
-			var cod = new List<string>();
+			var condicoes = new List<string>();
 
 			for (int i = 0; i < colunas.Count(); i++)
 			{
 				if (!new string[] { "createdby", "createdon", "modifiedby", "modifiedon" }.Contains(colunas[i].ToLower()))
 				{
-					cod.Add("{0} = {1}".FormatWith(colunas[i], valores[i]));
+					condicoes.Add("{0} = {1}".FormatWith(colunas[i], valores[i]));
 				}
 			}
 
-			return string.Join(" AND ", cod);
+			return string.Join(" AND ", condicoes);
 		}
 
 
