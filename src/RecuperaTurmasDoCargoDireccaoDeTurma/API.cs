@@ -194,15 +194,15 @@ namespace MilaLia.Auxilio.RecuperaTurmasDoCargoDireccaoDeTurma
             using (var dt = SQL.Q(BdItem.Regular, @"SELECT PK_Turma, ISNULL(FK_ProfessorDirectorTurma, 0) FK_Prof FROM M_Turma WHERE AnoLectivo = {0}".FormatWith(_schoolYear))) {
                 foreach (DataRow row in dt.Rows)
                 {
-                    var c = row.Try("PK_Turma", 0);
-                    var p = row.Try("FK_Prof", 0);
+                    var pkTurma = row.Try("PK_Turma", 0);
+                    var pkProfessor = row.Try("FK_Prof", 0);
                     // Counts how many classes of the year this teacher directs.
-                    var cnt = dt.Select("FK_Prof = {0}".FormatWith(p)).Length;
+                    var cnt = dt.Select("FK_Prof = {0}".FormatWith(pkProfessor)).Length;
 
                     // Keeps a class only when its teacher directs no other class, because with two
                     // or more classes the right one cannot be chosen. A class with no director is
                     // never kept, since professor 0 would match every slot with no teacher.
-                    if (cnt <= 1 && p > 0) data[c] = p;
+                    if (cnt <= 1 && pkProfessor > 0) data[pkTurma] = pkProfessor;
                 }
             }
 
